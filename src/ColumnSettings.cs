@@ -35,6 +35,13 @@ internal sealed class ColumnSettings
 
 	private string description;
 
+	public ColumnSettings(AppHost post, bool isPostBound)
+	{
+		SetPost(post);
+		SetIsPostBound(isPostBound);
+		CreateRows();
+	}
+
 	public AppHost Post() => post;
 
 	public void SetPost(AppHost value) => post = value;
@@ -206,10 +213,10 @@ internal sealed class ColumnSettings
 				return;
 			}
 		}
-		// LoadRows splits on '~', so a name containing '~' splits into extra entries, and "a~~b"
-		// yields an empty column entry.
-		char[] separator = new char[1] { '~' };
-		string[] array = ColumnNames().Split(separator);
+		// LoadRows splits on the separator that RebuildColumnLists joins with, so a name holding
+		// it splits into extra entries, and two separators in a row yield an empty column entry.
+		string[] separator = new string[1] { StringResources.GetString(1760105155) };
+		string[] array = ColumnNames().Split(separator, StringSplitOptions.None);
 		foreach (string name in array)
 		{
 			switch (ParseColumnKind(name))

@@ -16,6 +16,10 @@ internal sealed partial class MainForm : Form {
 
     #endregion
 
+    public MainForm() {
+        InitializeComponent();
+    }
+
     #region Properties
     /// <summary>
     /// Assigned through SetContext before the form loads; every handler reads it through GetContext

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using ColumnDataType = valtatec.CPostColumnDataType;
 
 /// <summary>
 /// Holds one output template: its settings, plus a Records table with one row per column
@@ -503,21 +504,21 @@ internal sealed class RecordEditor
         // current row, or this cast fails.
         DataRow dataRow = ((DataRowView)this.Records.Current).Row;
         ColumnSettings settings = new ColumnSettings(this.Host, false);
-        settings.ColumnNames = dataRow[StringResources.GetString(1760104877)].ToString();
-        settings.DataType = (valtatec.CPostColumnDataType)dataRow[StringResources.GetString(1760128886)];
-        settings.LimitEnabled = (bool)dataRow[StringResources.GetString(1760128647)];
-        settings.LimitValue = (int)dataRow[StringResources.GetString(1760128660)];
-        settings.RepeatEnabled = (bool)dataRow[StringResources.GetString(1760128672)];
-        settings.RepeatValue = (int)dataRow[StringResources.GetString(1760128713)];
-        settings.TextEnabled = (bool)dataRow[StringResources.GetString(1760128725)];
-        settings.TextSource = dataRow[StringResources.GetString(1760128763)].ToString();
-        settings.CompareText = dataRow[StringResources.GetString(1760110010)].ToString();
+        settings.SetColumnNames(dataRow[StringResources.GetString(1760104877)].ToString());
+        settings.SetDataType((valtatec.CPostColumnDataType)dataRow[StringResources.GetString(1760128886)]);
+        settings.SetLimitEnabled((bool)dataRow[StringResources.GetString(1760128647)]);
+        settings.SetLimitValue((int)dataRow[StringResources.GetString(1760128660)]);
+        settings.SetRepeatEnabled((bool)dataRow[StringResources.GetString(1760128672)]);
+        settings.SetRepeatValue((int)dataRow[StringResources.GetString(1760128713)]);
+        settings.SetTextEnabled((bool)dataRow[StringResources.GetString(1760128725)]);
+        settings.SetTextSource(dataRow[StringResources.GetString(1760128763)].ToString());
+        settings.SetDescription(dataRow[StringResources.GetString(1760110010)].ToString());
         // An empty string comes back when ClearRows reports false or when it leaves no parts.
         if (!settings.ClearRows())
         {
             return value;
         }
-        if (settings.Rows.Count < 1)
+        if (settings.Rows().Count < 1)
         {
             return value;
         }
@@ -525,10 +526,10 @@ internal sealed class RecordEditor
         string columnName;
         string cell;
         int columnIndex;
-        for (int index = 0; index <= settings.Rows.Count - 1; index++)
+        for (int index = 0; index <= settings.Rows().Count - 1; index++)
         {
-            settings.Rows.Position = index;
-            part = ((DataRowView)settings.Rows.Current).Row[StringResources.GetString(1760104877)].ToString();
+            settings.Rows().Position = index;
+            part = ((DataRowView)settings.Rows().Current).Row[StringResources.GetString(1760104877)].ToString();
             // Kind 0 marks a field reference. Every other part is a literal, decoded and appended
             // as it is.
             if ((int)ColumnSettings.ParseColumnKind(part) == 0)
@@ -555,11 +556,11 @@ internal sealed class RecordEditor
         }
         // When the lookup fails, the user is told which source was missing, and processing
         // continues with value as it stands.
-        if (settings.TextEnabled && !ItemSource.TryLookup(settings.TextSource, ref value))
+        if (settings.TextEnabled() && !ItemSource.TryLookup(settings.TextSource(), ref value))
         {
-            this.Host.Msgbox(string.Format(StringResources.GetString(1760125146), settings.TextSource));
+            this.Host.Msgbox(string.Format(StringResources.GetString(1760125146), settings.TextSource()));
         }
-        if (settings.LimitEnabled)
+        if (settings.LimitEnabled())
         {
             // LimitValue is a 1-based start and RepeatValue a length. For "ABCDEF", start 2 with
             // length 3 gives "BCD", and start 2 alone gives "BCDEF". A start of 0, a start past
@@ -567,20 +568,20 @@ internal sealed class RecordEditor
             // is left unchanged.
             try
             {
-                if (settings.RepeatEnabled)
+                if (settings.RepeatEnabled())
                 {
-                    value = value.Substring(settings.LimitValue - 1, settings.RepeatValue);
+                    value = value.Substring(settings.LimitValue() - 1, settings.RepeatValue());
                 }
                 else
                 {
-                    value = value.Substring(settings.LimitValue - 1);
+                    value = value.Substring(settings.LimitValue() - 1);
                 }
             }
             catch
             {
             }
         }
-        switch (settings.DataType)
+        switch (settings.DataType())
         {
             case valtatec.CPostColumnDataType.Number:
                 // Number values have every '.' turned into ',', so "12.5" becomes "12,5". An empty

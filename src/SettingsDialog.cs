@@ -60,6 +60,11 @@ internal sealed class SettingsDialog : Form
 
 	private ColumnSettings settings;
 
+	public SettingsDialog()
+	{
+		InitializeComponent();
+	}
+
 	public ColumnSettings Settings() => settings;
 
 	public void SetSettings(ColumnSettings value)
@@ -503,12 +508,12 @@ internal sealed class SettingsDialog : Form
 		browseButton.Text = StringResources.GetString(1760105296);
 		browseButton.UseVisualStyleBackColor = true;
 		browseButton.Click += BrowseButton_Click;
-		bevelPanel.SetStyle(BevelStyle.Lowered);
-		bevelPanel.SetEdge(BevelEdge.All);
-		bevelPanel.SetHighlightColor(SystemColors.ButtonHighlight);
+		bevelPanel.Display = BevelStyle.Lowered;
+		bevelPanel.Border = BevelEdge.All;
+		bevelPanel.DisplayBorderColor = SystemColors.ButtonHighlight;
 		bevelPanel.Location = new System.Drawing.Point(12, 258);
 		bevelPanel.Name = StringResources.GetString(1760112601);
-		bevelPanel.SetShadowColor(SystemColors.ButtonShadow);
+		bevelPanel.PanelLblSet = SystemColors.ButtonShadow;
 		bevelPanel.Size = new System.Drawing.Size(461, 110);
 		bevelPanel.TabIndex = 8;
 		bevelPanel.Text = StringResources.GetString(1760112601);
