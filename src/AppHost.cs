@@ -31,7 +31,7 @@ internal sealed class AppHost : ApplicationContext
 
 	public string ExpiryFile => FileNameHndlr.DataFile("Expiry.dat");
 
-	public string HelpFileName => Path.Combine(Path.GetDirectoryName(typeof(AppHost).Assembly.Location), "Handbook.html");
+	public string HelpFileName => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Handbook.html");
 
 	public string LicenseKey { get; set; }
 

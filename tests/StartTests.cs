@@ -27,6 +27,7 @@ public class StartTests
 	{
 		string cwd = Environment.CurrentDirectory;
 		Environment.CurrentDirectory = Ui.Project();
+		Ui.Pump(200);
 		try
 		{
 			typeof(AppHost).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
