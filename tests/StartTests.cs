@@ -27,12 +27,12 @@ public class StartTests
 	{
 		string cwd = Environment.CurrentDirectory;
 		Environment.CurrentDirectory = Ui.Project();
-		Ui.Pump(200);
+		Form[] before = Application.OpenForms.Cast<Form>().ToArray();
 		try
 		{
 			typeof(AppHost).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
 			Assert.Empty(Directory.GetFiles(Environment.CurrentDirectory));
-			Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Visible);
+			Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Visible && !before.Contains(f));
 		}
 		finally
 		{

@@ -67,6 +67,9 @@ internal static class Ui
 		return form;
 	}
 
+	/// <summary>A step's failure; its window is cancelled, and the next Click throws it.</summary>
+	private static Exception failure;
+
 	/// <summary>Runs step on the next T that is shown, from its own message loop.</summary>
 	public static void When<T>(Action<T> step) where T : Form
 	{
@@ -77,7 +80,18 @@ internal static class Ui
 			if (form != null)
 			{
 				timer.Dispose();
-				form.BeginInvoke(step, form);
+				form.BeginInvoke(new Action(() =>
+				{
+					try
+					{
+						step(form);
+					}
+					catch (Exception ex)
+					{
+						failure = ex;
+						form.DialogResult = DialogResult.Cancel;
+					}
+				}));
 			}
 		};
 		timer.Start();
@@ -103,7 +117,16 @@ internal static class Ui
 		return (T)field.GetValue(target);
 	}
 
-	public static void Click(object target, string name) => Get<object>(target, name).GetType().GetMethod("PerformClick").Invoke(Get<object>(target, name), null);
+	public static void Click(object target, string name)
+	{
+		Get<object>(target, name).GetType().GetMethod("PerformClick").Invoke(Get<object>(target, name), null);
+		Exception thrown = failure;
+		failure = null;
+		if (thrown != null)
+		{
+			throw thrown;
+		}
+	}
 
 	public static object Call(object target, string name, params object[] args) => target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
 }
