@@ -43,13 +43,7 @@ public class MainFormTests
 		MainForm form = Ui.Start(dir);
 		Ui.Get<TextBox>(form, "tb_pathFile").Text = Path.Combine(dir, "old.txt");
 		string initial = null;
-		Ui.When<Form>(dialog =>
-		{
-			FileDialog owner = Ui.Get<FileDialog>(dialog, "owner");
-			initial = owner.InitialDirectory;
-			Ui.Get<ComboBox>(owner, "fileNameComboBox").Text = "chosen.txt";
-			Ui.Click(owner, "openSaveButton");
-		});
+		Ui.ChooseFile("chosen.txt", folder => initial = folder);
 		Ui.Click(form, "btnBrowse");
 		Assert.Equal(dir, initial);
 		Assert.Equal(Path.Combine(dir, "chosen.txt"), Ui.Get<TextBox>(form, "tb_pathFile").Text);

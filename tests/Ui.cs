@@ -70,13 +70,13 @@ internal static class Ui
 	/// <summary>A step's failure; its window is cancelled, and the next Click throws it.</summary>
 	private static Exception failure;
 
-	/// <summary>Runs step on the next T that is shown, from its own message loop.</summary>
-	public static void When<T>(Action<T> step) where T : Form
+	/// <summary>Runs step on the next T (of the type name, when given) shown, from its own message loop.</summary>
+	public static void When<T>(Action<T> step, string typeName = null) where T : Form
 	{
 		Timer timer = new Timer { Interval = 50 };
 		timer.Tick += (s, e) =>
 		{
-			T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+			T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
 			if (form != null)
 			{
 				timer.Dispose();
@@ -95,6 +95,18 @@ internal static class Ui
 			}
 		};
 		timer.Start();
+	}
+
+	/// <summary>Answers the next file dialog with the file name, and tells the folder it opened in.</summary>
+	public static void ChooseFile(string fileName, Action<string> folder)
+	{
+		When<Form>(dialog =>
+		{
+			FileDialog owner = Get<FileDialog>(dialog, "owner");
+			folder(owner.InitialDirectory);
+			Get<ComboBox>(owner, "fileNameComboBox").Text = fileName;
+			Click(owner, "openSaveButton");
+		}, "DialogForm");
 	}
 
 	public static void Pump(int milliseconds)
