@@ -74,20 +74,16 @@ internal sealed class KeyActivator : Form
 		}
 	}
 
-	private void EditButton_Click(object sender, EventArgs e)
-	{
-		RecordEditor record = new RecordEditor(host, SelectedId());
-		if (SelectedId() != Guid.Empty && record.EditRecord(record.Id))
-		{
-			LoadCompanies(record.Id);
-		}
-	}
+	private void EditButton_Click(object sender, EventArgs e) => ChangeSelected(record => record.EditRecord(record.Id));
 
 	/// <summary>The copy gets its own id and file; the list then selects it.</summary>
-	private void CopyButton_Click(object sender, EventArgs e)
+	private void CopyButton_Click(object sender, EventArgs e) => ChangeSelected(record => record.CopyRecord(record.Id));
+
+	/// <summary>Edits or copies the selected template, then lists the templates anew.</summary>
+	private void ChangeSelected(Func<RecordEditor, bool> change)
 	{
 		RecordEditor record = new RecordEditor(host, SelectedId());
-		if (SelectedId() != Guid.Empty && record.CopyRecord(record.Id))
+		if (record.Id != Guid.Empty && change(record))
 		{
 			LoadCompanies(record.Id);
 		}

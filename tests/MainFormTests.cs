@@ -111,6 +111,7 @@ public class MainFormTests
 		form = Ui.Start(dir);
 		link = Ui.Get<LinkLabel>(form, "lk_YearPrompt");
 		Assert.True(link.Enabled);
+		Assert.Equal(string.Format(StringResources.Item(Str_Resources.REP_ExpiryDate_1), DateTime.Today.ToShortDateString()), link.Text);
 		Ui.Call(form, "doLinkYearPrompt", link, new LinkLabelLinkClickedEventArgs(null));
 		Assert.Equal(new[] { StringResources.Item(Str_Resources.REP_LicenseExpiring) }, Ui.Messages);
 		form.Close();
