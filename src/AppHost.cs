@@ -115,19 +115,21 @@ internal sealed class AppHost : ApplicationContext
 		return result;
 	}
 
+	/// <summary>The data file of the project folder, which ReadData reads.</summary>
+	public string DataFileName => Path.Combine(ProjectDir, "Data.csv");
+
 	/// <summary>
 	/// The data file Data.csv of the project folder: the first line holds the column names, comma
 	/// separated, without quoting. Null when the file is missing.
 	/// </summary>
 	public DataTable ReadData()
 	{
-		string fileName = Path.Combine(ProjectDir, "Data.csv");
-		if (!File.Exists(fileName))
+		if (!File.Exists(DataFileName))
 		{
 			return null;
 		}
 		DataTable table = new DataTable();
-		string[] lines = File.ReadAllLines(fileName);
+		string[] lines = File.ReadAllLines(DataFileName);
 		for (int index = 0; index < lines.Length; index++)
 		{
 			if (index == 0)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 
 /// <summary>
 /// Runs the posting: builds the posting file from the data file through the chosen company
@@ -35,7 +34,7 @@ internal sealed class InstallerRunner
 		DataTable data = host.ReadData();
 		if (data == null)
 		{
-			host.ErrorMessage(string.Format(StringResources.Item(Str_Resources.REP_ERROR_NO_DATA_FILE_1), Path.Combine(host.ProjectDir, "Data.csv")));
+			host.ErrorMessage(string.Format(StringResources.Item(Str_Resources.REP_ERROR_NO_DATA_FILE_1), host.DataFileName));
 			return result;
 		}
 		List<string> lines = new List<string>();
