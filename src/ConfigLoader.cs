@@ -3,7 +3,7 @@ using System.IO;
 
 /// <summary>
 /// The settings of the project folder, kept in its Settings.ini. CleanUp writes them back; without
-/// a project folder nothing is read or written.
+/// a project folder, or when it could not be created, nothing is read or written.
 /// </summary>
 internal sealed class ConfigLoader
 {
@@ -38,7 +38,7 @@ internal sealed class ConfigLoader
 		iniFile.Write(Section, "UserName", UserName, false);
 		iniFile.Write(Section, "CompanyID", CompanyID.ToString(), false);
 		iniFile.Write(Section, "PostingFileName", PostingFileName, false);
-		if (host.hasProjectDir)
+		if (Directory.Exists(host.ProjectDir))
 		{
 			iniFile.Save();
 		}

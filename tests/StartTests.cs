@@ -23,6 +23,15 @@ public class StartTests
 	}
 
 	[Fact]
+	public void StartOnFolderThatCantBeCreated_SaysSoAndEndsWithoutWindow()
+	{
+		string dir = Path.Combine(Ui.Project("file", ""), "file", "new");
+		MainForm form = Ui.Start(dir);
+		Assert.StartsWith(string.Format(StringResources.Item(Str_Resources.REP_ERROR_CANT_SET_backupDir__Could_not_find_a_part_of_the_path_0__true), dir, ""), Assert.Single(Ui.Messages));
+		Assert.False(form.Visible);
+	}
+
+	[Fact]
 	public void StartWithoutFolder_EndsWithoutWindow()
 	{
 		string cwd = Environment.CurrentDirectory;
