@@ -17,23 +17,23 @@ internal enum BevelEdge
 /// </summary>
 internal sealed class BevelPanel : Control
 {
-	public BevelStyle Display { get; set; }
+	public BevelStyle Style { get; set; }
 
-	public BevelEdge Border { get; set; }
+	public BevelEdge Edge { get; set; }
 
-	public Color DisplayBorderColor { get; set; }
+	public Color HighlightColor { get; set; }
 
-	public Color PanelLblSet { get; set; }
+	public Color ShadowColor { get; set; }
 
 	protected override void OnPaint(PaintEventArgs e)
 	{
 		base.OnPaint(e);
-		using (Pen shadow = new Pen(PanelLblSet))
-		using (Pen highlight = new Pen(DisplayBorderColor))
+		using (Pen shadow = new Pen(ShadowColor))
+		using (Pen highlight = new Pen(HighlightColor))
 		{
 			int right = Width - 1;
 			int bottom = Height - 1;
-			if (Border == BevelEdge.All)
+			if (Edge == BevelEdge.All)
 			{
 				e.Graphics.DrawRectangle(shadow, 0, 0, right - 1, bottom - 1);
 				e.Graphics.DrawRectangle(highlight, 1, 1, right - 1, bottom - 1);

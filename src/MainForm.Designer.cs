@@ -238,13 +238,13 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         // workVar2
         // 
         this.workVar2.BackColor = global::System.Drawing.Color.WhiteSmoke;
-        this.workVar2.Display = BevelStyle.Lowered;
-        this.workVar2.Border = BevelEdge.Bottom;
+        this.workVar2.Style = BevelStyle.Lowered;
+        this.workVar2.Edge = BevelEdge.Bottom;
         this.workVar2.Dock = global::System.Windows.Forms.DockStyle.Top;
-        this.workVar2.DisplayBorderColor = global::System.Drawing.Color.WhiteSmoke;
+        this.workVar2.HighlightColor = global::System.Drawing.Color.WhiteSmoke;
         this.workVar2.Location = new System.Drawing.Point(0, 0);
         this.workVar2.Name = "workVar2";
-        this.workVar2.PanelLblSet = global::System.Drawing.Color.WhiteSmoke;
+        this.workVar2.ShadowColor = global::System.Drawing.Color.WhiteSmoke;
         this.workVar2.Size = new global::System.Drawing.Size(505, 23);
         this.workVar2.TabIndex = 2;
         this.workVar2.Text = "workVar2";
@@ -262,12 +262,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         // workVar1
         // 
         this.workVar1.BackColor = global::System.Drawing.Color.White;
-        this.workVar1.Display = BevelStyle.Lowered;
-        this.workVar1.Border = BevelEdge.Bottom;
-        this.workVar1.DisplayBorderColor = global::System.Drawing.Color.White;
+        this.workVar1.Style = BevelStyle.Lowered;
+        this.workVar1.Edge = BevelEdge.Bottom;
+        this.workVar1.HighlightColor = global::System.Drawing.Color.White;
         this.workVar1.Location = new System.Drawing.Point(0, 24);
         this.workVar1.Name = "workVar1";
-        this.workVar1.PanelLblSet = global::System.Drawing.Color.White;
+        this.workVar1.ShadowColor = global::System.Drawing.Color.White;
         this.workVar1.Size = new global::System.Drawing.Size(428, 23);
         this.workVar1.TabIndex = 4;
         this.workVar1.Text = "workVar1";
@@ -317,13 +317,13 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         // workVar
         // 
         this.workVar.BackColor = global::System.Drawing.Color.WhiteSmoke;
-        this.workVar.Display = BevelStyle.Lowered;
-        this.workVar.Border = BevelEdge.Bottom;
+        this.workVar.Style = BevelStyle.Lowered;
+        this.workVar.Edge = BevelEdge.Bottom;
         this.workVar.Dock = global::System.Windows.Forms.DockStyle.Top;
-        this.workVar.DisplayBorderColor = global::System.Drawing.Color.WhiteSmoke;
+        this.workVar.HighlightColor = global::System.Drawing.Color.WhiteSmoke;
         this.workVar.Location = new System.Drawing.Point(0, 0);
         this.workVar.Name = "workVar";
-        this.workVar.PanelLblSet = global::System.Drawing.Color.WhiteSmoke;
+        this.workVar.ShadowColor = global::System.Drawing.Color.WhiteSmoke;
         this.workVar.Size = new global::System.Drawing.Size(505, 23);
         this.workVar.TabIndex = 2;
         this.workVar.Text = "workVar";
@@ -341,12 +341,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         // blockAmount
         // 
         this.blockAmount.BackColor = global::System.Drawing.Color.White;
-        this.blockAmount.Display = BevelStyle.Lowered;
-        this.blockAmount.Border = BevelEdge.Bottom;
-        this.blockAmount.DisplayBorderColor = global::System.Drawing.Color.White;
+        this.blockAmount.Style = BevelStyle.Lowered;
+        this.blockAmount.Edge = BevelEdge.Bottom;
+        this.blockAmount.HighlightColor = global::System.Drawing.Color.White;
         this.blockAmount.Location = new System.Drawing.Point(0, 24);
         this.blockAmount.Name = "blockAmount";
-        this.blockAmount.PanelLblSet = global::System.Drawing.Color.White;
+        this.blockAmount.ShadowColor = global::System.Drawing.Color.White;
         this.blockAmount.Size = new global::System.Drawing.Size(428, 23);
         this.blockAmount.TabIndex = 4;
         this.blockAmount.Text = "blockAmount";

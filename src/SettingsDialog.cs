@@ -508,12 +508,12 @@ internal sealed class SettingsDialog : Form
 		browseButton.Text = StringResources.GetString(1760105296);
 		browseButton.UseVisualStyleBackColor = true;
 		browseButton.Click += BrowseButton_Click;
-		bevelPanel.Display = BevelStyle.Lowered;
-		bevelPanel.Border = BevelEdge.All;
-		bevelPanel.DisplayBorderColor = SystemColors.ButtonHighlight;
+		bevelPanel.Style = BevelStyle.Lowered;
+		bevelPanel.Edge = BevelEdge.All;
+		bevelPanel.HighlightColor = SystemColors.ButtonHighlight;
 		bevelPanel.Location = new System.Drawing.Point(12, 258);
 		bevelPanel.Name = StringResources.GetString(1760112601);
-		bevelPanel.PanelLblSet = SystemColors.ButtonShadow;
+		bevelPanel.ShadowColor = SystemColors.ButtonShadow;
 		bevelPanel.Size = new System.Drawing.Size(461, 110);
 		bevelPanel.TabIndex = 8;
 		bevelPanel.Text = StringResources.GetString(1760112601);

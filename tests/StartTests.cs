@@ -63,7 +63,7 @@ public class StartTests
 	{
 		foreach (BevelEdge edge in new[] { BevelEdge.Bottom, BevelEdge.All })
 		{
-			BevelPanel panel = new BevelPanel { Border = edge, PanelLblSet = Color.Red, DisplayBorderColor = Color.Blue, BackColor = Color.White, Size = new Size(20, 10) };
+			BevelPanel panel = new BevelPanel { Edge = edge, ShadowColor = Color.Red, HighlightColor = Color.Blue, BackColor = Color.White, Size = new Size(20, 10) };
 			using (Bitmap bitmap = new Bitmap(20, 10))
 			{
 				panel.DrawToBitmap(bitmap, new Rectangle(0, 0, 20, 10));
