@@ -13,14 +13,14 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
     private System.Windows.Forms.Button btnSave;
     private System.Windows.Forms.PictureBox pb_Main;
     private System.Windows.Forms.Label lbl_TimePrompt;
-    private BevelPanel workVar;
-    private BevelPanel blockAmount;
+    private BevelPanel bevelCompanyCaption;
+    private BevelPanel bevelCompanyBox;
     private System.Windows.Forms.Panel panel3;
     private System.Windows.Forms.TextBox tb_pathFile;
     private System.Windows.Forms.Label lbl_PathTo;
-    private BevelPanel workVar2;
+    private BevelPanel bevelPathCaption;
     private System.Windows.Forms.Button btnBrowse;
-    private BevelPanel workVar1;
+    private BevelPanel bevelPathBox;
     private System.Windows.Forms.StatusStrip ss_footer;
     private System.Windows.Forms.TextBox lblTime;
     private System.Windows.Forms.ToolStripStatusLabel tsRESTselect_warn;
@@ -60,16 +60,16 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.panel3 = new global::System.Windows.Forms.Panel();
         this.tb_pathFile = new global::System.Windows.Forms.TextBox();
         this.lbl_PathTo = new global::System.Windows.Forms.Label();
-        this.workVar2 = new BevelPanel();
+        this.bevelPathCaption = new BevelPanel();
         this.btnBrowse = new global::System.Windows.Forms.Button();
-        this.workVar1 = new BevelPanel();
+        this.bevelPathBox = new BevelPanel();
         this.pb_Main = new global::System.Windows.Forms.PictureBox();
         this.panel2 = new global::System.Windows.Forms.Panel();
         this.lblTime = new global::System.Windows.Forms.TextBox();
         this.lbl_TimePrompt = new global::System.Windows.Forms.Label();
-        this.workVar = new BevelPanel();
+        this.bevelCompanyCaption = new BevelPanel();
         this.btnSave = new global::System.Windows.Forms.Button();
-        this.blockAmount = new BevelPanel();
+        this.bevelCompanyBox = new BevelPanel();
         this.ss_footer = new global::System.Windows.Forms.StatusStrip();
         this.tsRESTselect_warn = new global::System.Windows.Forms.ToolStripStatusLabel();
         this.tsStatus = new global::System.Windows.Forms.ToolStripStatusLabel();
@@ -209,9 +209,9 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.panel3.BackColor = global::System.Drawing.Color.Transparent;
         this.panel3.Controls.Add(this.tb_pathFile);
         this.panel3.Controls.Add(this.lbl_PathTo);
-        this.panel3.Controls.Add(this.workVar2);
+        this.panel3.Controls.Add(this.bevelPathCaption);
         this.panel3.Controls.Add(this.btnBrowse);
-        this.panel3.Controls.Add(this.workVar1);
+        this.panel3.Controls.Add(this.bevelPathBox);
         this.panel3.Location = new System.Drawing.Point(12, 178);
         this.panel3.Name = "panel3";
         this.panel3.Size = new global::System.Drawing.Size(505, 50);
@@ -235,19 +235,19 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.lbl_PathTo.TabIndex = 3;
         this.lbl_PathTo.Text = "Folder for the Setup File";
         // 
-        // workVar2
+        // bevelPathCaption
         // 
-        this.workVar2.BackColor = global::System.Drawing.Color.WhiteSmoke;
-        this.workVar2.Style = BevelStyle.Lowered;
-        this.workVar2.Edge = BevelEdge.Bottom;
-        this.workVar2.Dock = global::System.Windows.Forms.DockStyle.Top;
-        this.workVar2.HighlightColor = global::System.Drawing.Color.WhiteSmoke;
-        this.workVar2.Location = new System.Drawing.Point(0, 0);
-        this.workVar2.Name = "workVar2";
-        this.workVar2.ShadowColor = global::System.Drawing.Color.WhiteSmoke;
-        this.workVar2.Size = new global::System.Drawing.Size(505, 23);
-        this.workVar2.TabIndex = 2;
-        this.workVar2.Text = "workVar2";
+        this.bevelPathCaption.BackColor = global::System.Drawing.Color.WhiteSmoke;
+        this.bevelPathCaption.Style = BevelStyle.Lowered;
+        this.bevelPathCaption.Edge = BevelEdge.Bottom;
+        this.bevelPathCaption.Dock = global::System.Windows.Forms.DockStyle.Top;
+        this.bevelPathCaption.HighlightColor = global::System.Drawing.Color.WhiteSmoke;
+        this.bevelPathCaption.Location = new System.Drawing.Point(0, 0);
+        this.bevelPathCaption.Name = "bevelPathCaption";
+        this.bevelPathCaption.ShadowColor = global::System.Drawing.Color.WhiteSmoke;
+        this.bevelPathCaption.Size = new global::System.Drawing.Size(505, 23);
+        this.bevelPathCaption.TabIndex = 2;
+        this.bevelPathCaption.Text = "bevelPathCaption";
         // 
         // btnBrowse
         // 
@@ -259,18 +259,18 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.btnBrowse.UseVisualStyleBackColor = true;
         this.btnBrowse.Click += new global::System.EventHandler(this.doLoadFileDialog);
         // 
-        // workVar1
+        // bevelPathBox
         // 
-        this.workVar1.BackColor = global::System.Drawing.Color.White;
-        this.workVar1.Style = BevelStyle.Lowered;
-        this.workVar1.Edge = BevelEdge.Bottom;
-        this.workVar1.HighlightColor = global::System.Drawing.Color.White;
-        this.workVar1.Location = new System.Drawing.Point(0, 24);
-        this.workVar1.Name = "workVar1";
-        this.workVar1.ShadowColor = global::System.Drawing.Color.White;
-        this.workVar1.Size = new global::System.Drawing.Size(428, 23);
-        this.workVar1.TabIndex = 4;
-        this.workVar1.Text = "workVar1";
+        this.bevelPathBox.BackColor = global::System.Drawing.Color.White;
+        this.bevelPathBox.Style = BevelStyle.Lowered;
+        this.bevelPathBox.Edge = BevelEdge.Bottom;
+        this.bevelPathBox.HighlightColor = global::System.Drawing.Color.White;
+        this.bevelPathBox.Location = new System.Drawing.Point(0, 24);
+        this.bevelPathBox.Name = "bevelPathBox";
+        this.bevelPathBox.ShadowColor = global::System.Drawing.Color.White;
+        this.bevelPathBox.Size = new global::System.Drawing.Size(428, 23);
+        this.bevelPathBox.TabIndex = 4;
+        this.bevelPathBox.Text = "bevelPathBox";
         // 
         // pb_Main
         // 
@@ -287,9 +287,9 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.panel2.BackColor = global::System.Drawing.Color.Transparent;
         this.panel2.Controls.Add(this.lblTime);
         this.panel2.Controls.Add(this.lbl_TimePrompt);
-        this.panel2.Controls.Add(this.workVar);
+        this.panel2.Controls.Add(this.bevelCompanyCaption);
         this.panel2.Controls.Add(this.btnSave);
-        this.panel2.Controls.Add(this.blockAmount);
+        this.panel2.Controls.Add(this.bevelCompanyBox);
         this.panel2.Location = new System.Drawing.Point(12, 113);
         this.panel2.Name = "panel2";
         this.panel2.Size = new global::System.Drawing.Size(505, 50);
@@ -314,19 +314,19 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.lbl_TimePrompt.TabIndex = 3;
         this.lbl_TimePrompt.Text = "Date && Time Now";
         // 
-        // workVar
+        // bevelCompanyCaption
         // 
-        this.workVar.BackColor = global::System.Drawing.Color.WhiteSmoke;
-        this.workVar.Style = BevelStyle.Lowered;
-        this.workVar.Edge = BevelEdge.Bottom;
-        this.workVar.Dock = global::System.Windows.Forms.DockStyle.Top;
-        this.workVar.HighlightColor = global::System.Drawing.Color.WhiteSmoke;
-        this.workVar.Location = new System.Drawing.Point(0, 0);
-        this.workVar.Name = "workVar";
-        this.workVar.ShadowColor = global::System.Drawing.Color.WhiteSmoke;
-        this.workVar.Size = new global::System.Drawing.Size(505, 23);
-        this.workVar.TabIndex = 2;
-        this.workVar.Text = "workVar";
+        this.bevelCompanyCaption.BackColor = global::System.Drawing.Color.WhiteSmoke;
+        this.bevelCompanyCaption.Style = BevelStyle.Lowered;
+        this.bevelCompanyCaption.Edge = BevelEdge.Bottom;
+        this.bevelCompanyCaption.Dock = global::System.Windows.Forms.DockStyle.Top;
+        this.bevelCompanyCaption.HighlightColor = global::System.Drawing.Color.WhiteSmoke;
+        this.bevelCompanyCaption.Location = new System.Drawing.Point(0, 0);
+        this.bevelCompanyCaption.Name = "bevelCompanyCaption";
+        this.bevelCompanyCaption.ShadowColor = global::System.Drawing.Color.WhiteSmoke;
+        this.bevelCompanyCaption.Size = new global::System.Drawing.Size(505, 23);
+        this.bevelCompanyCaption.TabIndex = 2;
+        this.bevelCompanyCaption.Text = "bevelCompanyCaption";
         // 
         // btnSave
         // 
@@ -338,18 +338,18 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.btnSave.UseVisualStyleBackColor = true;
         this.btnSave.Click += new global::System.EventHandler(this.doActivate);
         // 
-        // blockAmount
+        // bevelCompanyBox
         // 
-        this.blockAmount.BackColor = global::System.Drawing.Color.White;
-        this.blockAmount.Style = BevelStyle.Lowered;
-        this.blockAmount.Edge = BevelEdge.Bottom;
-        this.blockAmount.HighlightColor = global::System.Drawing.Color.White;
-        this.blockAmount.Location = new System.Drawing.Point(0, 24);
-        this.blockAmount.Name = "blockAmount";
-        this.blockAmount.ShadowColor = global::System.Drawing.Color.White;
-        this.blockAmount.Size = new global::System.Drawing.Size(428, 23);
-        this.blockAmount.TabIndex = 4;
-        this.blockAmount.Text = "blockAmount";
+        this.bevelCompanyBox.BackColor = global::System.Drawing.Color.White;
+        this.bevelCompanyBox.Style = BevelStyle.Lowered;
+        this.bevelCompanyBox.Edge = BevelEdge.Bottom;
+        this.bevelCompanyBox.HighlightColor = global::System.Drawing.Color.White;
+        this.bevelCompanyBox.Location = new System.Drawing.Point(0, 24);
+        this.bevelCompanyBox.Name = "bevelCompanyBox";
+        this.bevelCompanyBox.ShadowColor = global::System.Drawing.Color.White;
+        this.bevelCompanyBox.Size = new global::System.Drawing.Size(428, 23);
+        this.bevelCompanyBox.TabIndex = 4;
+        this.bevelCompanyBox.Text = "bevelCompanyBox";
         // 
         // ss_footer
         // 
