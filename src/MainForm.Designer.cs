@@ -23,14 +23,14 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
     private BevelPanel bevelPathBox;
     private System.Windows.Forms.StatusStrip ss_footer;
     private System.Windows.Forms.TextBox lblTime;
-    private System.Windows.Forms.ToolStripStatusLabel tsRESTselect_warn;
+    private System.Windows.Forms.ToolStripStatusLabel tsLicenseKey;
     private System.Windows.Forms.ToolStripButton tsPosting;
     private System.Windows.Forms.Label lbl_App;
     private System.Windows.Forms.ToolStripButton tsHelp;
     private System.Windows.Forms.ToolStripStatusLabel tsStatus;
     private System.Windows.Forms.ToolStripStatusLabel tsCompanyName;
     private System.Windows.Forms.LinkLabel link_UsageCalc;
-    private System.Windows.Forms.Label lbl_Timeprompt;
+    private System.Windows.Forms.Label lbl_UsagePrompt;
     private System.Windows.Forms.LinkLabel lk_YearPrompt;
 
     /// <summary>release the components container.</summary>
@@ -55,7 +55,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.panel1 = new global::System.Windows.Forms.Panel();
         this.lk_YearPrompt = new global::System.Windows.Forms.LinkLabel();
         this.link_UsageCalc = new global::System.Windows.Forms.LinkLabel();
-        this.lbl_Timeprompt = new global::System.Windows.Forms.Label();
+        this.lbl_UsagePrompt = new global::System.Windows.Forms.Label();
         this.lbl_App = new global::System.Windows.Forms.Label();
         this.panel3 = new global::System.Windows.Forms.Panel();
         this.tb_pathFile = new global::System.Windows.Forms.TextBox();
@@ -71,7 +71,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.btnSave = new global::System.Windows.Forms.Button();
         this.bevelCompanyBox = new BevelPanel();
         this.ss_footer = new global::System.Windows.Forms.StatusStrip();
-        this.tsRESTselect_warn = new global::System.Windows.Forms.ToolStripStatusLabel();
+        this.tsLicenseKey = new global::System.Windows.Forms.ToolStripStatusLabel();
         this.tsStatus = new global::System.Windows.Forms.ToolStripStatusLabel();
         this.tsCompanyName = new global::System.Windows.Forms.ToolStripStatusLabel();
         this.toolStrip.SuspendLayout();
@@ -152,7 +152,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.panel1.BackColor = global::System.Drawing.Color.White;
         this.panel1.Controls.Add(this.lk_YearPrompt);
         this.panel1.Controls.Add(this.link_UsageCalc);
-        this.panel1.Controls.Add(this.lbl_Timeprompt);
+        this.panel1.Controls.Add(this.lbl_UsagePrompt);
         this.panel1.Controls.Add(this.lbl_App);
         this.panel1.Controls.Add(this.panel3);
         this.panel1.Controls.Add(this.pb_Main);
@@ -187,13 +187,13 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.link_UsageCalc.Text = "Calculator";
         this.link_UsageCalc.LinkClicked += new global::System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.doLinkUsageCalc);
         // 
-        // lbl_Timeprompt
+        // lbl_UsagePrompt
         // 
-        this.lbl_Timeprompt.Location = new System.Drawing.Point(12, 89);
-        this.lbl_Timeprompt.Name = "lbl_Timeprompt";
-        this.lbl_Timeprompt.Size = new global::System.Drawing.Size(505, 13);
-        this.lbl_Timeprompt.TabIndex = 5;
-        this.lbl_Timeprompt.Text = "Discover how much Inflow 365 bandwidth is used by POS during daily sales operation" +
+        this.lbl_UsagePrompt.Location = new System.Drawing.Point(12, 89);
+        this.lbl_UsagePrompt.Name = "lbl_UsagePrompt";
+        this.lbl_UsagePrompt.Size = new global::System.Drawing.Size(505, 13);
+        this.lbl_UsagePrompt.TabIndex = 5;
+        this.lbl_UsagePrompt.Text = "Discover how much Inflow 365 bandwidth is used by POS during daily sales operation" +
 "."; 
         // 
         // lbl_App
@@ -354,7 +354,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         // ss_footer
         // 
         this.ss_footer.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[] {
-        this.tsRESTselect_warn,
+        this.tsLicenseKey,
         this.tsStatus,
         this.tsCompanyName});
         this.ss_footer.Location = new System.Drawing.Point(0, 282);
@@ -363,11 +363,11 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.ss_footer.TabIndex = 3;
         this.ss_footer.Text = "ss_footer";
         // 
-        // tsRESTselect_warn
+        // tsLicenseKey
         // 
-        this.tsRESTselect_warn.Name = "tsRESTselect_warn";
-        this.tsRESTselect_warn.Size = new global::System.Drawing.Size(22, 17);
-        this.tsRESTselect_warn.Text = "n/a";
+        this.tsLicenseKey.Name = "tsLicenseKey";
+        this.tsLicenseKey.Size = new global::System.Drawing.Size(22, 17);
+        this.tsLicenseKey.Text = "n/a";
         // 
         // tsStatus
         // 

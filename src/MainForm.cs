@@ -312,7 +312,7 @@ internal sealed partial class MainForm : Form {
             lk_YearPrompt.Enabled = false;
             if (DateTime.Now.Date.AddDays(30d) > GetContext().ExpiryDate) lk_YearPrompt.Enabled = true;
         }
-        tsRESTselect_warn.Text = string.Format(StringResources.Item(Str_Resources.REP_Status_LicenseKey_1), GetContext().LicenseKey);
+        tsLicenseKey.Text = string.Format(StringResources.Item(Str_Resources.REP_Status_LicenseKey_1), GetContext().LicenseKey);
         tsCompanyName.Text = string.Format(StringResources.Item(Str_Resources.REP_Status_Company_1), GetContext().CompanyName);
     }
     /// <summary>stop the timer and restore the form.</summary>

@@ -27,7 +27,7 @@ public class RegistrationTests
 			});
 			Ui.Click(form, "tsPosting");
 			Assert.Equal(new[] { StringResources.Item(Str_Resources.REP_REGISTRATION_REFUSED) }, Ui.Messages);
-			Assert.Equal(string.Format(StringResources.Item(Str_Resources.REP_Status_LicenseKey_1), "KEY-1"), Ui.Get<ToolStripStatusLabel>(form, "tsRESTselect_warn").Text);
+			Assert.Equal(string.Format(StringResources.Item(Str_Resources.REP_Status_LicenseKey_1), "KEY-1"), Ui.Get<ToolStripStatusLabel>(form, "tsLicenseKey").Text);
 			Assert.False(host.IsRegistered);
 			Assert.True(Ui.Get<LinkLabel>(form, "lk_YearPrompt").Visible);
 		}
