@@ -22,7 +22,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
     private System.Windows.Forms.Button btnBrowse;
     private BevelPanel bevelPathBox;
     private System.Windows.Forms.StatusStrip ss_footer;
-    private System.Windows.Forms.TextBox lblTime;
+    private System.Windows.Forms.TextBox tb_Company;
     private System.Windows.Forms.ToolStripStatusLabel tsLicenseKey;
     private System.Windows.Forms.ToolStripButton tsPosting;
     private System.Windows.Forms.Label lbl_App;
@@ -65,7 +65,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.bevelPathBox = new BevelPanel();
         this.pb_Main = new global::System.Windows.Forms.PictureBox();
         this.panel2 = new global::System.Windows.Forms.Panel();
-        this.lblTime = new global::System.Windows.Forms.TextBox();
+        this.tb_Company = new global::System.Windows.Forms.TextBox();
         this.lbl_TimePrompt = new global::System.Windows.Forms.Label();
         this.bevelCompanyCaption = new BevelPanel();
         this.btnSave = new global::System.Windows.Forms.Button();
@@ -285,7 +285,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         // panel2
         // 
         this.panel2.BackColor = global::System.Drawing.Color.Transparent;
-        this.panel2.Controls.Add(this.lblTime);
+        this.panel2.Controls.Add(this.tb_Company);
         this.panel2.Controls.Add(this.lbl_TimePrompt);
         this.panel2.Controls.Add(this.bevelCompanyCaption);
         this.panel2.Controls.Add(this.btnSave);
@@ -295,13 +295,13 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.panel2.Size = new global::System.Drawing.Size(505, 50);
         this.panel2.TabIndex = 0;
         // 
-        // lblTime
+        // tb_Company
         // 
-        this.lblTime.Location = new System.Drawing.Point(0, 25);
-        this.lblTime.Name = "lblTime";
-        this.lblTime.ReadOnly = true;
-        this.lblTime.Size = new global::System.Drawing.Size(428, 20);
-        this.lblTime.TabIndex = 6;
+        this.tb_Company.Location = new System.Drawing.Point(0, 25);
+        this.tb_Company.Name = "tb_Company";
+        this.tb_Company.ReadOnly = true;
+        this.tb_Company.Size = new global::System.Drawing.Size(428, 20);
+        this.tb_Company.TabIndex = 6;
         // 
         // lbl_TimePrompt
         // 

@@ -80,12 +80,12 @@ internal sealed partial class MainForm : Form {
         // set posting file name
         if (!CompanyChange) tb_pathFile.Text = GetContext().LoadSettings().PostingFileName;
         // set status
-        lblTime.Text = StringResources.Item(Str_Resources.REP_apTestConnection_label);
-        // Guid.Empty means no company is chosen, so lblTime keeps the placeholder text.
+        tb_Company.Text = StringResources.Item(Str_Resources.REP_apTestConnection_label);
+        // Guid.Empty means no company is chosen, so tb_Company keeps the placeholder text.
         if (GetContext().LoadSettings().CompanyID != Guid.Empty) {
             RecordEditor c = new RecordEditor(GetContext(), GetContext().LoadSettings().CompanyID);
             if (c.FileExists && c.LoadRecord(GetContext().LoadSettings().CompanyID)) {
-                lblTime.Text = c.Name;
+                tb_Company.Text = c.Name;
                 // use the file name stored with the company record
                 if (c.Dirty) tb_pathFile.Text = c.Description;
             }

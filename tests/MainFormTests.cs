@@ -13,7 +13,7 @@ public class MainFormTests
 		RecordEditor company = Templates.Save(new AppHost(new[] { dir }), "Acme");
 		File.WriteAllText(Path.Combine(dir, "Settings.ini"), Templates.Settings(company.Id, "/tmp/out.txt"));
 		MainForm form = Ui.Start(dir);
-		Assert.Equal("Acme", Ui.Get<TextBox>(form, "lblTime").Text);
+		Assert.Equal("Acme", Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal("/tmp/out.txt", Ui.Get<TextBox>(form, "tb_pathFile").Text);
 		Assert.Equal(string.Format(StringResources.Item(Str_Resources.REP_Status_Company_1), "Acme"), Ui.Get<ToolStripStatusLabel>(form, "tsCompanyName").Text);
 		Ui.Click(form, "tsCancel");

@@ -16,7 +16,7 @@ public class StartTests
 		Assert.True(Directory.Exists(dir));
 		Assert.True(form.Visible);
 		Assert.Equal(5, Ui.Get<ToolStrip>(form, "toolStrip").Items.Count);
-		Assert.Equal(StringResources.Item(Str_Resources.REP_apTestConnection_label), Ui.Get<TextBox>(form, "lblTime").Text);
+		Assert.Equal(StringResources.Item(Str_Resources.REP_apTestConnection_label), Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal(string.Format(StringResources.Item(Str_Resources.REP_Status_LicenseKey_1), ""), Ui.Get<ToolStripStatusLabel>(form, "tsLicenseKey").Text);
 		Assert.False(string.IsNullOrEmpty(Ui.Get<Label>(form, "lbl_App").Text));
 		form.Close();

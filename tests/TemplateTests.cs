@@ -52,7 +52,7 @@ public class TemplateTests
 			Ui.Click(dialog, "okButton");
 		});
 		Ui.Click(form, "btnSave");
-		Assert.Equal("Own", Ui.Get<TextBox>(form, "lblTime").Text);
+		Assert.Equal("Own", Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal("own.txt", Ui.Get<TextBox>(form, "tb_pathFile").Text);
 		Assert.Equal(own.Id, form.GetContext().LoadSettings().CompanyID);
 		Ui.When<KeyActivator>(dialog =>
@@ -63,7 +63,7 @@ public class TemplateTests
 			Ui.Click(dialog, "cancelButton");
 		});
 		Ui.Click(form, "btnSave");
-		Assert.Equal("Own", Ui.Get<TextBox>(form, "lblTime").Text);
+		Assert.Equal("Own", Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal(own.Id, form.GetContext().LoadSettings().CompanyID);
 		form.Close();
 	}
@@ -109,7 +109,7 @@ public class TemplateTests
 			Ui.Click(dialog, "okButton");
 		});
 		Ui.Click(form, "btnSave");
-		Assert.Equal("name", Ui.Get<TextBox>(form, "lblTime").Text);
+		Assert.Equal("name", Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal("fileName", Ui.Get<TextBox>(form, "tb_pathFile").Text);
 		RecordEditor record = new RecordEditor(form.GetContext(), Guid.Empty);
 		Assert.True(record.LoadRecord(form.GetContext().LoadSettings().CompanyID));
