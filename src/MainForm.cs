@@ -53,7 +53,7 @@ internal sealed partial class MainForm : Form {
                 Directory.CreateDirectory(GetContext().ProjectDir);
             } catch (Exception ex) {
                 // The format arguments are the project path and the exception message.
-                GetContext().ErrorMessage(string.Format(StringResources.Item(Str_Resources.REP_ERROR_CANT_SET_backupDir__Could_not_find_a_part_of_the_path_0__true), GetContext().ProjectDir, ex.Message));
+                GetContext().ErrorMessage(string.Format(StringResources.Item(Str_Resources.REP_ERROR_CANT_CREATE_PROJECT_DIR), GetContext().ProjectDir, ex.Message));
                 return result;
             }
         }
@@ -80,7 +80,7 @@ internal sealed partial class MainForm : Form {
         // set posting file name
         if (!CompanyChange) tb_pathFile.Text = GetContext().LoadSettings().PostingFileName;
         // set status
-        tb_Company.Text = StringResources.Item(Str_Resources.REP_apTestConnection_label);
+        tb_Company.Text = StringResources.Item(Str_Resources.REP_NoCompany_label);
         // Guid.Empty means no company is chosen, so tb_Company keeps the placeholder text.
         if (GetContext().LoadSettings().CompanyID != Guid.Empty) {
             RecordEditor c = new RecordEditor(GetContext(), GetContext().LoadSettings().CompanyID);

@@ -6,8 +6,8 @@ using System.Resources;
 internal enum Str_Resources
 {
 	REP_Text_SetupApp,
-	REP_ERROR_CANT_SET_backupDir__Could_not_find_a_part_of_the_path_0__true,
-	REP_apTestConnection_label,
+	REP_ERROR_CANT_CREATE_PROJECT_DIR,
+	REP_NoCompany_label,
 	OFD_Title,
 	OFD_Filter,
 	OFD_DefaultExt,

@@ -16,7 +16,7 @@ public class StartTests
 		Assert.True(Directory.Exists(dir));
 		Assert.True(form.Visible);
 		Assert.Equal(5, Ui.Get<ToolStrip>(form, "toolStrip").Items.Count);
-		Assert.Equal(StringResources.Item(Str_Resources.REP_apTestConnection_label), Ui.Get<TextBox>(form, "tb_Company").Text);
+		Assert.Equal(StringResources.Item(Str_Resources.REP_NoCompany_label), Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal(string.Format(StringResources.Item(Str_Resources.REP_Status_LicenseKey_1), ""), Ui.Get<ToolStripStatusLabel>(form, "tsLicenseKey").Text);
 		Assert.False(string.IsNullOrEmpty(Ui.Get<Label>(form, "lbl_App").Text));
 		form.Close();
@@ -27,7 +27,7 @@ public class StartTests
 	{
 		string dir = Path.Combine(Ui.Project("file", ""), "file", "new");
 		MainForm form = Ui.Start(dir);
-		Assert.StartsWith(string.Format(StringResources.Item(Str_Resources.REP_ERROR_CANT_SET_backupDir__Could_not_find_a_part_of_the_path_0__true), dir, ""), Assert.Single(Ui.Messages));
+		Assert.StartsWith(string.Format(StringResources.Item(Str_Resources.REP_ERROR_CANT_CREATE_PROJECT_DIR), dir, ""), Assert.Single(Ui.Messages));
 		Assert.False(form.Visible);
 	}
 
