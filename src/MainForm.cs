@@ -322,12 +322,11 @@ internal sealed partial class MainForm : Form {
     }
     /// <summary>enter performs save, escape performs cancel.</summary>
     private void checkKeyDown(object sender, KeyEventArgs e) {
-        KeyEventArgs a = e;
         // KeyPreview is set on the form, so these keys are caught whichever control has focus.
-        if (a.KeyValue == 13) {
+        if (e.KeyCode == Keys.Enter) {
             tsReset.PerformClick();
         }
-        if (e.KeyValue == 27) {
+        if (e.KeyCode == Keys.Escape) {
             tsCancel.PerformClick();
         }
     }

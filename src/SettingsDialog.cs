@@ -259,11 +259,11 @@ internal sealed class SettingsDialog : Form
 	/// </summary>
 	private void SettingsDialog_KeyDown(object sender, KeyEventArgs e)
 	{
-		if (e.KeyValue == 13)
+		if (e.KeyCode == Keys.Enter)
 		{
 			okButton.PerformClick();
 		}
-		if (e.KeyValue == 27)
+		if (e.KeyCode == Keys.Escape)
 		{
 			cancelButton.PerformClick();
 		}
