@@ -107,7 +107,7 @@ internal sealed partial class MainForm : Form {
         timer.Enabled = false;
     }
     /// <summary>restore the form and bring it to the front.</summary>
-    private void doHideForm() {
+    private void doRestoreForm() {
         // Native call failures are swallowed, so bringing the window forward is best effort.
         try {
             // Restore Window and send to front
@@ -318,7 +318,7 @@ internal sealed partial class MainForm : Form {
     /// <summary>stop the timer and restore the form.</summary>
     private void tickTimer(object sender, EventArgs e) {
         timerStop();
-        doHideForm();
+        doRestoreForm();
     }
     /// <summary>enter performs save, escape performs cancel.</summary>
     private void checkKeyDown(object sender, KeyEventArgs e) {
