@@ -532,7 +532,7 @@ internal sealed class RecordEditor
             part = ((DataRowView)settings.Rows().Current).Row[StringResources.GetString(1760104877)].ToString();
             // Kind 0 marks a field reference. Every other part is a literal, decoded and appended
             // as it is.
-            if ((int)ColumnSettings.ParseColumnKind(part) == 0)
+            if (ColumnSettings.ParseColumnKind(part) == ColumnKind.Column)
             {
                 ColumnEditor.SplitColumnReference(part, out columnName, out columnIndex);
                 // A reference to a column the source table lacks adds nothing, and the remaining
