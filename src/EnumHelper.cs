@@ -9,14 +9,12 @@ internal sealed class EnumHelper {
     /// <param name="enumType">An Enum Type.</param>
     public static void FillComboBox(System.Windows.Forms.ComboBox cbox,
         Type enumType) {
-        System.Enum enumValue;
         System.Array enumarray = System.Enum.GetValues(enumType);
 
         cbox.Items.Clear();
 
         // Items follow the order of Enum.GetValues, which sorts by underlying value.
-        foreach (System.Enum env in enumarray) {
-            enumValue = env;
+        foreach (System.Enum enumValue in enumarray) {
             cbox.Items.Add(GetEnumDescription(enumValue));
         }
         // An empty enum leaves the box with no selection.
