@@ -505,7 +505,7 @@ internal sealed class RecordEditor
         DataRow dataRow = ((DataRowView)this.Records.Current).Row;
         ColumnSettings settings = new ColumnSettings(this.Host, false);
         settings.SetColumnNames(dataRow[StringResources.GetString(1760104877)].ToString());
-        settings.SetDataType((valtatec.CPostColumnDataType)dataRow[StringResources.GetString(1760128886)]);
+        settings.SetDataType((ColumnDataType)dataRow[StringResources.GetString(1760128886)]);
         settings.SetLimitEnabled((bool)dataRow[StringResources.GetString(1760128647)]);
         settings.SetLimitValue((int)dataRow[StringResources.GetString(1760128660)]);
         settings.SetRepeatEnabled((bool)dataRow[StringResources.GetString(1760128672)]);
@@ -583,7 +583,7 @@ internal sealed class RecordEditor
         }
         switch (settings.DataType())
         {
-            case valtatec.CPostColumnDataType.Number:
+            case ColumnDataType.Number:
                 // Number values have every '.' turned into ',', so "12.5" becomes "12,5". An empty
                 // result is replaced by a fixed resource string.
                 value = value.Replace('.', ',');
@@ -592,7 +592,7 @@ internal sealed class RecordEditor
                     value = StringResources.GetString(1760111876);
                 }
                 break;
-            case valtatec.CPostColumnDataType.Text:
+            case ColumnDataType.Text:
                 break;
         }
         return value;
@@ -637,14 +637,14 @@ internal sealed class RecordEditor
     /// Separator ";" and "a;b;c", 2 gives "b" and 4 gives "". An empty Separator always gives "",
     /// not the whole text.
     /// </summary>
-    private string GetColumnValue(string columnName, int columnNumber)
+    private string GetColumnValue(string text, int columnNumber)
     {
         string columnValue = string.Empty;
         if (string.IsNullOrEmpty(this.Separator))
         {
             return columnValue;
         }
-        string[] columns = columnName.Split(new string[]
+        string[] columns = text.Split(new string[]
         {
             this.Separator
         }, StringSplitOptions.None);
