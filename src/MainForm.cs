@@ -74,7 +74,7 @@ internal sealed partial class MainForm : Form {
     }
     /// <summary>
     /// The saved posting file name is loaded only when CompanyChange is false. In both cases, a
-    /// loaded company record whose Dirty flag is set overrides the path.
+    /// loaded company record whose OwnPostingFile flag is set overrides the path.
     /// </summary>
     private void setFormData(bool CompanyChange) {
         // set posting file name
@@ -87,7 +87,7 @@ internal sealed partial class MainForm : Form {
             if (c.FileExists && c.LoadRecord(GetContext().LoadSettings().CompanyID)) {
                 tb_Company.Text = c.Name;
                 // use the file name stored with the company record
-                if (c.Dirty) tb_pathFile.Text = c.Description;
+                if (c.OwnPostingFile) tb_pathFile.Text = c.PostingFileName;
             }
         }
     }

@@ -63,8 +63,8 @@ internal sealed class PageEditDialog : Form
 		suffixTextBox.Text = Controller().Suffix;
 		headerTextBox.Text = Controller().Header;
 		footerTextBox.Text = Controller().Footer;
-		ownFileCheckBox.Checked = Controller().Dirty;
-		fileNameTextBox.Text = Controller().Description;
+		ownFileCheckBox.Checked = Controller().OwnPostingFile;
+		fileNameTextBox.Text = Controller().PostingFileName;
 		UpdateControls();
 	}
 
@@ -76,8 +76,8 @@ internal sealed class PageEditDialog : Form
 		Controller().Suffix = suffixTextBox.Text;
 		Controller().Header = headerTextBox.Text;
 		Controller().Footer = footerTextBox.Text;
-		Controller().Dirty = ownFileCheckBox.Checked;
-		Controller().Description = fileNameTextBox.Text;
+		Controller().OwnPostingFile = ownFileCheckBox.Checked;
+		Controller().PostingFileName = fileNameTextBox.Text;
 		DialogResult = DialogResult.OK;
 	}
 

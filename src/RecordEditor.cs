@@ -44,9 +44,9 @@ internal sealed class RecordEditor
 
     private string _comment;
 
-    private bool _dirty;
+    private bool _ownPostingFile;
 
-    private string _description;
+    private string _postingFileName;
 
     private ColumnDataType _kind;
 
@@ -73,8 +73,8 @@ internal sealed class RecordEditor
         this.Visible = false;
         this.Note = string.Empty;
         this.Comment = string.Empty;
-        this.Dirty = false;
-        this.Description = string.Empty;
+        this.OwnPostingFile = false;
+        this.PostingFileName = string.Empty;
         // Kind starts at the enum member whose value is 0, the same value LoadRecord falls back to
         // when the key is absent.
         this.Kind = default(ColumnDataType);
@@ -284,27 +284,27 @@ internal sealed class RecordEditor
         }
     }
 
-    public bool Dirty
+    public bool OwnPostingFile
     {
         get
         {
-            return this._dirty;
+            return this._ownPostingFile;
         }
         set
         {
-            this._dirty = value;
+            this._ownPostingFile = value;
         }
     }
 
-    public string Description
+    public string PostingFileName
     {
         get
         {
-            return this._description;
+            return this._postingFileName;
         }
         set
         {
-            this._description = value;
+            this._postingFileName = value;
         }
     }
 
@@ -403,8 +403,8 @@ internal sealed class RecordEditor
         this.Visible = iniFile.Read(this._section, StringResources.GetString(1760126534), false);
         this.Note = iniFile.Read(this._section, StringResources.GetString(1760126548), string.Empty);
         this.Comment = iniFile.Read(this._section, StringResources.GetString(1760126586), StringResources.GetString(1760111435));
-        this.Dirty = iniFile.Read(this._section, StringResources.GetString(1760125342), false);
-        this.Description = iniFile.Read(this._section, StringResources.GetString(1760106397), string.Empty);
+        this.OwnPostingFile = iniFile.Read(this._section, StringResources.GetString(1760125342), false);
+        this.PostingFileName = iniFile.Read(this._section, StringResources.GetString(1760106397), string.Empty);
         // Kind is stored as its integer value. SaveRecord writes the same cast, so renumbering
         // ColumnDataType would change the meaning of saved files.
         this.Kind = (ColumnDataType)iniFile.Read(this._section, StringResources.GetString(1760125348), 0);
@@ -459,8 +459,8 @@ internal sealed class RecordEditor
         iniFile.Write(this._section, StringResources.GetString(1760126534), this.Visible, false);
         iniFile.Write(this._section, StringResources.GetString(1760126548), this.Note, false);
         iniFile.Write(this._section, StringResources.GetString(1760126586), this.Comment, false);
-        iniFile.Write(this._section, StringResources.GetString(1760125342), this.Dirty, false);
-        iniFile.Write(this._section, StringResources.GetString(1760106397), this.Description, false);
+        iniFile.Write(this._section, StringResources.GetString(1760125342), this.OwnPostingFile, false);
+        iniFile.Write(this._section, StringResources.GetString(1760106397), this.PostingFileName, false);
         iniFile.Write(this._section, StringResources.GetString(1760125348), (int)this.Kind, false);
         // The count is written before the rows so LoadRecord knows how many indexed key sets to
         // read back.

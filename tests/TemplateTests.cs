@@ -14,7 +14,7 @@ public class TemplateTests
 		RecordEditor saved = new RecordEditor(host, Guid.NewGuid())
 		{
 			Name = "N", Separator = ";", Offset = 1, Interval = 2, Prefix = "<", Limit = 3, Enabled = true, Suffix = ">", IsActive = true,
-			Header = "H", Footer = "F", Visible = true, Note = "no", Comment = "co", Dirty = true, Description = "own.txt", Kind = valtatec.CPostColumnDataType.Number
+			Header = "H", Footer = "F", Visible = true, Note = "no", Comment = "co", OwnPostingFile = true, PostingFileName = "own.txt", Kind = valtatec.CPostColumnDataType.Number
 		};
 		Templates.Column(saved, "Code");
 		Templates.Column(saved, "Name:2", 1, 2, 3, "look.txt");
@@ -22,7 +22,7 @@ public class TemplateTests
 		saved.SaveRecord();
 		RecordEditor loaded = new RecordEditor(host, Guid.Empty);
 		Assert.True(loaded.LoadRecord(saved.Id));
-		foreach (string property in new[] { "Name", "Separator", "Offset", "Interval", "Prefix", "Limit", "Enabled", "Suffix", "IsActive", "Header", "Footer", "Visible", "Note", "Comment", "Dirty", "Description", "Kind" })
+		foreach (string property in new[] { "Name", "Separator", "Offset", "Interval", "Prefix", "Limit", "Enabled", "Suffix", "IsActive", "Header", "Footer", "Visible", "Note", "Comment", "OwnPostingFile", "PostingFileName", "Kind" })
 		{
 			Assert.Equal(typeof(RecordEditor).GetProperty(property).GetValue(saved), typeof(RecordEditor).GetProperty(property).GetValue(loaded));
 		}
@@ -41,7 +41,7 @@ public class TemplateTests
 		string dir = Ui.Project();
 		AppHost setup = new AppHost(new[] { dir });
 		Templates.Save(setup, "Plain");
-		RecordEditor own = new RecordEditor(setup, Guid.NewGuid()) { Name = "Own", Dirty = true, Description = "own.txt" };
+		RecordEditor own = new RecordEditor(setup, Guid.NewGuid()) { Name = "Own", OwnPostingFile = true, PostingFileName = "own.txt" };
 		own.SaveRecord();
 		MainForm form = Ui.Start(dir);
 		Ui.When<KeyActivator>(dialog =>
