@@ -5,12 +5,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Timer timer;
     private System.Windows.Forms.ToolStrip toolStrip;
-    private System.Windows.Forms.ToolStripButton tsReset;
+    private System.Windows.Forms.ToolStripButton tsSave;
     private System.Windows.Forms.ToolStripButton tsCancel;
     private System.Windows.Forms.ToolStripButton tsHalt;
     private System.Windows.Forms.Panel panel1;
     private System.Windows.Forms.Panel panel2;
-    private System.Windows.Forms.Button btnSave;
+    private System.Windows.Forms.Button btnCompany;
     private System.Windows.Forms.PictureBox pb_Main;
     private System.Windows.Forms.Label lbl_TimePrompt;
     private BevelPanel bevelCompanyCaption;
@@ -24,7 +24,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
     private System.Windows.Forms.StatusStrip ss_footer;
     private System.Windows.Forms.TextBox tb_Company;
     private System.Windows.Forms.ToolStripStatusLabel tsLicenseKey;
-    private System.Windows.Forms.ToolStripButton tsPosting;
+    private System.Windows.Forms.ToolStripButton tsRegister;
     private System.Windows.Forms.Label lbl_App;
     private System.Windows.Forms.ToolStripButton tsHelp;
     private System.Windows.Forms.ToolStripStatusLabel tsStatus;
@@ -47,11 +47,11 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(MainForm));
         this.timer = new global::System.Windows.Forms.Timer(this.components);
         this.toolStrip = new global::System.Windows.Forms.ToolStrip();
-        this.tsReset = new global::System.Windows.Forms.ToolStripButton();
+        this.tsSave = new global::System.Windows.Forms.ToolStripButton();
         this.tsCancel = new global::System.Windows.Forms.ToolStripButton();
         this.tsHalt = new global::System.Windows.Forms.ToolStripButton();
         this.tsHelp = new global::System.Windows.Forms.ToolStripButton();
-        this.tsPosting = new global::System.Windows.Forms.ToolStripButton();
+        this.tsRegister = new global::System.Windows.Forms.ToolStripButton();
         this.panel1 = new global::System.Windows.Forms.Panel();
         this.lk_YearPrompt = new global::System.Windows.Forms.LinkLabel();
         this.link_UsageCalc = new global::System.Windows.Forms.LinkLabel();
@@ -68,7 +68,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.tb_Company = new global::System.Windows.Forms.TextBox();
         this.lbl_TimePrompt = new global::System.Windows.Forms.Label();
         this.bevelCompanyCaption = new BevelPanel();
-        this.btnSave = new global::System.Windows.Forms.Button();
+        this.btnCompany = new global::System.Windows.Forms.Button();
         this.bevelCompanyBox = new BevelPanel();
         this.ss_footer = new global::System.Windows.Forms.StatusStrip();
         this.tsLicenseKey = new global::System.Windows.Forms.ToolStripStatusLabel();
@@ -91,25 +91,25 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         // 
         this.toolStrip.GripStyle = global::System.Windows.Forms.ToolStripGripStyle.Hidden;
         this.toolStrip.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[] {
-        this.tsReset,
+        this.tsSave,
         this.tsCancel,
         this.tsHalt,
         this.tsHelp,
-        this.tsPosting});
+        this.tsRegister});
         this.toolStrip.Location = new System.Drawing.Point(0, 0);
         this.toolStrip.Name = "toolStrip";
         this.toolStrip.Size = new System.Drawing.Size(529, 25);
         this.toolStrip.TabIndex = 1;
         this.toolStrip.Text = "toolStrip1";
         // 
-        // tsReset
+        // tsSave
         // 
-        this.tsReset.Image = ((global::System.Drawing.Image)(resources.GetObject("tsReset.Image")));
-        this.tsReset.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-        this.tsReset.Name = "tsReset";
-        this.tsReset.Size = new global::System.Drawing.Size(83, 22);
-        this.tsReset.Text = "Reset Fields";
-        this.tsReset.Click += new global::System.EventHandler(this.doSave);
+        this.tsSave.Image = ((global::System.Drawing.Image)(resources.GetObject("tsSave.Image")));
+        this.tsSave.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+        this.tsSave.Name = "tsSave";
+        this.tsSave.Size = new global::System.Drawing.Size(83, 22);
+        this.tsSave.Text = "Reset Fields";
+        this.tsSave.Click += new global::System.EventHandler(this.doSave);
         // 
         // tsCancel
         // 
@@ -138,14 +138,14 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.tsHelp.Text = "Handbook";
         this.tsHelp.Click += new global::System.EventHandler(this.doHelp);
         // 
-        // tsPosting
+        // tsRegister
         // 
-        this.tsPosting.Image = ((global::System.Drawing.Image)(resources.GetObject("tsPosting.Image")));
-        this.tsPosting.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-        this.tsPosting.Name = "tsPosting";
-        this.tsPosting.Size = new global::System.Drawing.Size(79, 22);
-        this.tsPosting.Text = "Post Now";
-        this.tsPosting.Click += new global::System.EventHandler(this.doRegister);
+        this.tsRegister.Image = ((global::System.Drawing.Image)(resources.GetObject("tsRegister.Image")));
+        this.tsRegister.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+        this.tsRegister.Name = "tsRegister";
+        this.tsRegister.Size = new global::System.Drawing.Size(79, 22);
+        this.tsRegister.Text = "Post Now";
+        this.tsRegister.Click += new global::System.EventHandler(this.doRegister);
         // 
         // panel1
         // 
@@ -288,7 +288,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.panel2.Controls.Add(this.tb_Company);
         this.panel2.Controls.Add(this.lbl_TimePrompt);
         this.panel2.Controls.Add(this.bevelCompanyCaption);
-        this.panel2.Controls.Add(this.btnSave);
+        this.panel2.Controls.Add(this.btnCompany);
         this.panel2.Controls.Add(this.bevelCompanyBox);
         this.panel2.Location = new System.Drawing.Point(12, 113);
         this.panel2.Name = "panel2";
@@ -328,15 +328,15 @@ internal sealed partial class MainForm : System.Windows.Forms.Form {
         this.bevelCompanyCaption.TabIndex = 2;
         this.bevelCompanyCaption.Text = "bevelCompanyCaption";
         // 
-        // btnSave
+        // btnCompany
         // 
-        this.btnSave.Location = new System.Drawing.Point(430, 24);
-        this.btnSave.Name = "btnSave";
-        this.btnSave.Size = new global::System.Drawing.Size(75, 22);
-        this.btnSave.TabIndex = 1;
-        this.btnSave.Text = "Save";
-        this.btnSave.UseVisualStyleBackColor = true;
-        this.btnSave.Click += new global::System.EventHandler(this.doActivate);
+        this.btnCompany.Location = new System.Drawing.Point(430, 24);
+        this.btnCompany.Name = "btnCompany";
+        this.btnCompany.Size = new global::System.Drawing.Size(75, 22);
+        this.btnCompany.TabIndex = 1;
+        this.btnCompany.Text = "Save";
+        this.btnCompany.UseVisualStyleBackColor = true;
+        this.btnCompany.Click += new global::System.EventHandler(this.doActivate);
         // 
         // bevelCompanyBox
         // 

@@ -324,7 +324,7 @@ internal sealed partial class MainForm : Form {
     private void checkKeyDown(object sender, KeyEventArgs e) {
         // KeyPreview is set on the form, so these keys are caught whichever control has focus.
         if (e.KeyCode == Keys.Enter) {
-            tsReset.PerformClick();
+            tsSave.PerformClick();
         }
         if (e.KeyCode == Keys.Escape) {
             tsCancel.PerformClick();

@@ -60,15 +60,15 @@ public class PostingTests
 		MainForm form = Ui.Start(dir);
 		TextBox path = Ui.Get<TextBox>(form, "tb_pathFile");
 		path.Text = Path.Combine(dir, "post.txt");
-		Ui.Click(form, "tsReset");
+		Ui.Click(form, "tsSave");
 		form.GetContext().LoadSettings().CompanyID = record.Id;
 		path.Text = " ";
-		Ui.Click(form, "tsReset");
+		Ui.Click(form, "tsSave");
 		path.Text = Path.Combine(dir, "missing", "post.txt");
-		Ui.Click(form, "tsReset");
+		Ui.Click(form, "tsSave");
 		path.Text = Path.Combine(dir, "look.txt");
 		Ui.Answer = DialogResult.No;
-		Ui.Click(form, "tsReset");
+		Ui.Click(form, "tsSave");
 		Assert.Equal(new[]
 		{
 			StringResources.Item(Str_Resources.DLG_Warning_NO_COMPANY_1), StringResources.Item(Str_Resources.DLG_Warning_NO_FILENAME_1),
@@ -95,7 +95,7 @@ public class PostingTests
 				File.WriteAllText(new AppHost(new[] { dir }).ExpiryFile, DateTime.Today.AddDays(-1).ToString(CultureInfo.InvariantCulture));
 			}
 			MainForm form = Ui.Start(dir);
-			Ui.Click(form, "tsReset");
+			Ui.Click(form, "tsSave");
 			Assert.Equal(expired ? StringResources.Item(Str_Resources.REP_ERROR_LICENSE_EXPIRED) : string.Format(StringResources.Item(Str_Resources.REP_ERROR_NO_DATA_FILE_1), Path.Combine(dir, "Data.csv")), Assert.Single(Ui.Messages));
 			Assert.False(File.Exists(posting));
 			Assert.True(form.Visible);

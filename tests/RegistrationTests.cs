@@ -25,13 +25,13 @@ public class RegistrationTests
 				}
 				Ui.Click(dialog, typed == null ? "cancelButton" : "okButton");
 			});
-			Ui.Click(form, "tsPosting");
+			Ui.Click(form, "tsRegister");
 			Assert.Equal(new[] { StringResources.Item(Str_Resources.REP_REGISTRATION_REFUSED) }, Ui.Messages);
 			Assert.Equal(string.Format(StringResources.Item(Str_Resources.REP_Status_LicenseKey_1), "KEY-1"), Ui.Get<ToolStripStatusLabel>(form, "tsLicenseKey").Text);
 			Assert.False(host.IsRegistered);
 			Assert.True(Ui.Get<LinkLabel>(form, "lk_YearPrompt").Visible);
 		}
-		Ui.Click(form, "tsReset");
+		Ui.Click(form, "tsSave");
 		Assert.Equal(StringResources.Item(Str_Resources.REP_LicensePrefix) + "KEY-1", File.ReadAllText(host.FileNameHndlr.LicenseFile()));
 		form.Close();
 	}

@@ -51,7 +51,7 @@ public class TemplateTests
 			list.SelectedItem = list.Items.Cast<RecordEditor>().Single(r => r.Name == "Own");
 			Ui.Click(dialog, "okButton");
 		});
-		Ui.Click(form, "btnSave");
+		Ui.Click(form, "btnCompany");
 		Assert.Equal("Own", Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal("own.txt", Ui.Get<TextBox>(form, "tb_pathFile").Text);
 		Assert.Equal(own.Id, form.GetContext().LoadSettings().CompanyID);
@@ -62,7 +62,7 @@ public class TemplateTests
 			Ui.Get<ListBox>(dialog, "companyList").SelectedIndex = 1;
 			Ui.Click(dialog, "cancelButton");
 		});
-		Ui.Click(form, "btnSave");
+		Ui.Click(form, "btnCompany");
 		Assert.Equal("Own", Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal(own.Id, form.GetContext().LoadSettings().CompanyID);
 		form.Close();
@@ -108,7 +108,7 @@ public class TemplateTests
 			Assert.Equal("name", ((RecordEditor)list.SelectedItem).Name);
 			Ui.Click(dialog, "okButton");
 		});
-		Ui.Click(form, "btnSave");
+		Ui.Click(form, "btnCompany");
 		Assert.Equal("name", Ui.Get<TextBox>(form, "tb_Company").Text);
 		Assert.Equal("fileName", Ui.Get<TextBox>(form, "tb_pathFile").Text);
 		RecordEditor record = new RecordEditor(form.GetContext(), Guid.Empty);
@@ -147,7 +147,7 @@ public class TemplateTests
 			Assert.Equal(new[] { "Copy", "Edited" }, Ui.Get<ListBox>(dialog, "companyList").Items.Cast<RecordEditor>().Select(r => r.Name).OrderBy(n => n));
 			Ui.Click(dialog, "cancelButton");
 		});
-		Ui.Click(form, "btnSave");
+		Ui.Click(form, "btnCompany");
 		RecordEditor edited = new RecordEditor(form.GetContext(), Guid.Empty);
 		Assert.True(edited.LoadRecord(first.Id));
 		Assert.Equal("Edited", edited.Name);
