@@ -8,7 +8,7 @@ internal sealed partial class MainForm : Form {
     #region Dependency Methods
 
     [DllImport("user32.dll", EntryPoint = "SystemParametersInfo")]
-    public static extern bool SystemParametersInfo(uint uiAction, uint uiParam, uint pvParam, uint DummyPointer);
+    public static extern bool SystemParametersInfo(uint uiAction, uint uiParam, uint pvParam, uint fWinIni);
     [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
     public static extern bool SetForegroundWindow(IntPtr hWnd);
     [DllImport("User32.dll", EntryPoint = "ShowWindowAsync")]
